@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class InputState : MonoBehaviour {
+	public Directions direction = Directions.Right;
+}
