@@ -190,6 +190,7 @@ public class LevelSelectScript : MonoBehaviour
 					worldButtons[i].gameObject.SetActive (true);
 					levelsParent[i].gameObject.SetActive (false);
 				}
+				levelsShowing = false;
 			}
 			else
 			{
@@ -202,7 +203,7 @@ public class LevelSelectScript : MonoBehaviour
     {
     }
     /// <summary>
-    /// Uses the worldIndex field, last set in Start, not button; e.g. i=1 reads "level1:2" and
+    /// Reads the keys of the pressed world, button + 1; e.g. button 0, i=1 reads "level1:2" and
     /// hides child "LockedLevel2".
     /// </summary>
     void CheckLockedLevels(int button)
@@ -212,7 +213,7 @@ public class LevelSelectScript : MonoBehaviour
             levelIndex = i + 1;
             {
                 // GetInt gives 0 for a missing key, so such levels stay covered.
-                if (PlayerPrefs.GetInt("level" + worldIndex + ":" + levelIndex) == 1)
+                if (PlayerPrefs.GetInt("level" + (button + 1) + ":" + levelIndex) == 1)
                 {
                     if (button == 0)
                     {

@@ -8,9 +8,6 @@ public class LockLevel : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-	// Every Start wipes all PlayerPrefs, including the unlocked flags, before recreating the lock
-	// keys.
-	PlayerPrefs.DeleteAll();
 		LockLevels();
 	}
 	/// <summary>
