@@ -3,7 +3,7 @@
 using UnityEngine;
 
 public class LevelScene {
-	public GameObject hero, start, floor, levelManagerGO, spikes, enemy, enemyStart;
+	public GameObject hero, start, levelManagerGO, spikes, enemy, enemyStart;
 	public LevelManager levelManager;
 	public GoogleMobileAdsDemoHandler ads;
 
@@ -23,7 +23,7 @@ public class LevelScene {
 		hero.AddComponent<SpriteRenderer>();
 		hero.AddComponent<Animator>();
 
-		floor = new GameObject("Floor") { layer = LayerMask.NameToLayer("Solid") };
+		GameObject floor = new GameObject("Floor") { layer = LayerMask.NameToLayer("Solid") };
 		floor.AddComponent<BoxCollider2D>().size = new Vector2(2000, 8);
 
 		levelManagerGO = new GameObject("LevelManager");

@@ -34,11 +34,10 @@ public class JobTests {
 		return hazard;
 	}
 
-	GameObject Solid(float x, float y){
+	void Solid(float x, float y){
 		GameObject wall = new GameObject("Wall") { layer = LayerMask.NameToLayer("Solid") };
 		wall.transform.position = new Vector3(x, y);
 		wall.AddComponent<BoxCollider2D>().size = new Vector2(8, 8);
-		return wall;
 	}
 
 	// The contact kills at once; half a second later the hero is back at the start as it was.
