@@ -10,6 +10,7 @@ public class EnemyManager2 : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		levelManager = levelManagerGO.GetComponent<LevelManager> ( );
+		if(moveEnemiesGO != null)
 		moveEnemiesOnDeath = moveEnemiesGO.GetComponent<MoveEnemiesOnDeath> ( );
 	}
 	

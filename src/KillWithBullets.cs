@@ -12,7 +12,7 @@ public class KillWithBullets : MonoBehaviour {
 
 	void OnTriggerEnter2D(Collider2D target){
 		if(target.tag == "Projectile"){
-			Destroy (target);
+			Destroy (target.gameObject);
 			timesHit--;
 			if(timesHit <= 0){
 				Destroy ();

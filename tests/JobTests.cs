@@ -181,7 +181,7 @@ public class JobTests {
 			Assert.True(target.gameObject.activeSelf);
 			GameObject bullet = new GameObject("Bullet") { tag = "Projectile" };
 			Touch(target.gameObject, bullet.AddComponent<BoxCollider2D>().gameObject);
-			Assert.Null(bullet.GetComponent<Collider2D>());
+			Assert.Null(GameObject.Find("Bullet"));
 			Assert.Equal(i == 3 ? 3 : 3 - i, target.timesHit);
 		}
 		Assert.False(target.gameObject.activeSelf);
