@@ -108,9 +108,9 @@ public class LevelSelectScript : MonoBehaviour
     /// <param name="worlds">Worlds.</param>
     public static void Save(List<World> worlds)
     {
-        // worlds needs at least three entries, each with NumLevels levels; flags are stored as the
+        // worlds needs at least NumWorlds entries, each with NumLevels levels; flags are stored as the
         // strings "true" and "false".
-        for (int i = 0; i < 3; i++)
+        for (int i = 0; i < NumWorlds; i++)
         {
             string currWorld = "WORLD" + i.ToString();
 
