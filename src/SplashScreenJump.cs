@@ -20,11 +20,8 @@ public class SplashScreenJump : MonoBehaviour {
 	}
 	
 	void OnJump(){
-		Vector2 v;
-		v = body2d.velocity;
-		
 		// Keeps the horizontal speed and replaces only the vertical speed.
-		body2d.velocity = new Vector2(v.x, jumpSpeed);
+		body2d.velocity = new Vector2(body2d.velocity.x, jumpSpeed);
 		
 	}
 }
